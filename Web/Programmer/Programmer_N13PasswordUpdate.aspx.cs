@@ -4,7 +4,6 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using RenvoTor;
 
 public partial class Programmer_N13PasswordUpdate : System.Web.UI.Page
 {
