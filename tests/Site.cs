@@ -17,20 +17,40 @@ public class Site
         return await Read(await http.GetAsync(path));
     }
 
-    /// <summary>Posts the current page's form with its hidden fields and the given ones (a button: its name and text).</summary>
+    /// <summary>Posts the current page's form as a browser would: its fields, then the given ones (a button: name, text).</summary>
     public async Task<string> Post(params string[] nameValues)
     {
         var fields = new Dictionary<string, string>();
-        foreach (Match m in Regex.Matches(Html, "<input type=\"hidden\" name=\"([^\"]*)\" id=\"[^\"]*\" value=\"([^\"]*)\""))
+        foreach (Match m in Regex.Matches(Html, "<input ([^>]*)>"))
         {
-            fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            string type = Attribute(m.Value, "type"), name = Attribute(m.Value, "name");
+            if (name != null && (type == "text" || type == "hidden" || (type == "checkbox" && m.Value.Contains("checked"))))
+            {
+                fields[name] = Attribute(m.Value, "value") ?? (type == "checkbox" ? "on" : "");
+            }
+        }
+        foreach (Match m in Regex.Matches(Html, "<textarea [^>]*>([^<]*)</textarea>"))
+        {
+            fields[Attribute(m.Value, "name")] = WebUtility.HtmlDecode(m.Groups[1].Value.TrimStart('\r', '\n'));
+        }
+        foreach (Match m in Regex.Matches(Html, "<select [^>]*>(.*?)</select>", RegexOptions.Singleline))
+        {
+            Match option = Regex.Match(m.Groups[1].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+            if (!option.Success) option = Regex.Match(m.Groups[1].Value, "<option value=\"([^\"]*)\"");
+            if (option.Success) fields[Attribute(m.Value, "name")] = WebUtility.HtmlDecode(option.Groups[1].Value);
         }
         for (int i = 0; i < nameValues.Length; i += 2)
         {
-            fields[nameValues[i]] = nameValues[i + 1];
+            if (nameValues[i + 1] == null) fields.Remove(nameValues[i]); else fields[nameValues[i]] = nameValues[i + 1];
         }
-        string action = WebUtility.HtmlDecode(Regex.Match(Html, "<form[^>]* action=\"([^\"]*)\"").Groups[1].Value);
+        string action = Attribute(Regex.Match(Html, "<form [^>]*>").Value, "action");
         return await Read(await http.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(fields)));
+    }
+
+    static string Attribute(string tag, string name)
+    {
+        Match m = Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"");
+        return m.Success ? WebUtility.HtmlDecode(m.Groups[1].Value) : null;
     }
 
     async Task<string> Read(HttpResponseMessage response)
@@ -44,9 +64,17 @@ public class Site
     /// <summary>The name attribute of the control whose id ends with the given one, in the row that holds the text.</summary>
     public string NameIn(string rowText, string id)
     {
-        string row = Html.Substring(Html.IndexOf(rowText));
-        row = row.Substring(0, row.IndexOf("</tr>"));
+        int at = Html.IndexOf(rowText);
+        string row = Html.Substring(Html.LastIndexOf("<tr", at), Html.IndexOf("</tr>", at) - Html.LastIndexOf("<tr", at));
         return Regex.Match(row, "name=\"([^\"]*" + id + ")\"").Groups[1].Value;
+    }
+
+    /// <summary>The texts of the cells of the grid row that holds the text.</summary>
+    public string[] Cells(string rowText)
+    {
+        int at = Html.IndexOf(rowText);
+        string row = Html.Substring(Html.LastIndexOf("<tr", at), Html.IndexOf("</tr>", at) - Html.LastIndexOf("<tr", at));
+        return Regex.Matches(row, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline).Select(m => WebUtility.HtmlDecode(m.Groups[1].Value.Trim())).ToArray();
     }
 
     public static async Task<Site> Admin()

@@ -32,7 +32,7 @@ public partial class Admin_N13LatentCustomer : System.Web.UI.Page
         string linkMan = txtLinkMan.Text.Trim();
         if (linkMan != "")
         {
-            ViewState["where"] = " LinkMan ='" + linkMan.Replace("'", "''") + "'";
+            ViewState["where"] = " where LinkMan ='" + linkMan.Replace("'", "''") + "'";
             bindView();
         }
     }
