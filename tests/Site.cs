@@ -64,18 +64,23 @@ public class Site
     /// <summary>The name attribute of the control whose id ends with the given one, in the row that holds the text.</summary>
     public string NameIn(string rowText, string id)
     {
-        int at = Html.IndexOf(rowText);
-        string row = Html.Substring(Html.LastIndexOf("<tr", at), Html.IndexOf("</tr>", at) - Html.LastIndexOf("<tr", at));
-        return Regex.Match(row, "name=\"([^\"]*" + id + ")\"").Groups[1].Value;
+        return Regex.Match(Row(rowText), "name=\"([^\"]*" + id + ")\"").Groups[1].Value;
     }
 
     /// <summary>The texts of the cells of the grid row that holds the text.</summary>
     public string[] Cells(string rowText)
     {
-        int at = Html.IndexOf(rowText);
-        string row = Html.Substring(Html.LastIndexOf("<tr", at), Html.IndexOf("</tr>", at) - Html.LastIndexOf("<tr", at));
-        return Regex.Matches(row, "<td[^>]*>(.*?)</td>", RegexOptions.Singleline).Select(m => WebUtility.HtmlDecode(m.Groups[1].Value.Trim())).ToArray();
+        return Regex.Matches(Row(rowText), "<td[^>]*>(.*?)</td>", RegexOptions.Singleline).Select(m => WebUtility.HtmlDecode(m.Groups[1].Value.Trim())).ToArray();
     }
+
+    string Row(string cellText)
+    {
+        int at = Html.IndexOf(">" + cellText + "<");
+        return Html.Substring(Html.LastIndexOf("<tr", at), Html.IndexOf("</tr>", at) - Html.LastIndexOf("<tr", at));
+    }
+
+    /// <summary>A name no other run has used.</summary>
+    public static string New(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
 
     public static async Task<Site> Admin()
     {
