@@ -22,8 +22,7 @@ public class PeopleTests
     static async Task<Site> ProgrammerPage(params string[] names)
     {
         var site = await Site.Admin();
-        await site.Get("Admin/N13DepartmentManager.aspx");
-        await site.Post("txtDepartmentName", Site.New("部"), "btnAddDepartment", "新增");
+        await site.EnsureDepartment();
         await site.Get("Admin/N13ProgrammerManager.aspx");
         await site.Post("txtPageSize", "100", "btn_setPageSize", "设置");
         foreach (string name in names)

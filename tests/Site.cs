@@ -18,7 +18,10 @@ public class Site
     }
 
     /// <summary>Posts the current page's form as a browser would: its fields, then the given ones (a button: name, text).</summary>
-    public async Task<string> Post(params string[] nameValues)
+    public Task<string> Post(params string[] nameValues) => Upload(null, null, nameValues);
+
+    /// <summary>Posts the form as multipart with a file in the given field, when there is one.</summary>
+    public async Task<string> Upload(string fileField, string fileName, params string[] nameValues)
     {
         var fields = new Dictionary<string, string>();
         foreach (Match m in Regex.Matches(Html, "<input ([^>]*)>"))
@@ -44,7 +47,15 @@ public class Site
             if (nameValues[i + 1] == null) fields.Remove(nameValues[i]); else fields[nameValues[i]] = nameValues[i + 1];
         }
         string action = Attribute(Regex.Match(Html, "<form [^>]*>").Value, "action");
-        return await Read(await http.PostAsync(new Uri(Url, action), new FormUrlEncodedContent(fields)));
+        HttpContent content = new FormUrlEncodedContent(fields);
+        if (fileField != null)
+        {
+            var multipart = new MultipartFormDataContent();
+            foreach (var field in fields) multipart.Add(new StringContent(field.Value), field.Key);
+            multipart.Add(new ByteArrayContent(new byte[] { 80, 75, 5, 6 }), fileField, fileName);
+            content = multipart;
+        }
+        return await Read(await http.PostAsync(new Uri(Url, action), content));
     }
 
     static string Attribute(string tag, string name)
@@ -81,6 +92,13 @@ public class Site
 
     /// <summary>A name no other run has used.</summary>
     public static string New(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+    /// <summary>Adds a department when there is none, for the programmers to join.</summary>
+    public async Task EnsureDepartment()
+    {
+        await Get("Admin/N13DepartmentManager.aspx");
+        if (!Html.Contains("btnDelt")) await Post("txtDepartmentName", "研发部", "btnAddDepartment", "新增");
+    }
 
     public static async Task<Site> Admin()
     {
