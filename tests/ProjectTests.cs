@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -102,5 +103,56 @@ public class ProjectTests
         }
         await site.Post(site.NameIn(name, "btnDelt"), "删除");
         Assert.DoesNotContain(">" + name + "<", site.Html);
+    }
+
+    [Fact]
+    public async Task LookPageGoesToUpdateAndDeletes()
+    {
+        string name = Site.New("项目");
+        var site = await NewProject(name);
+        string look = site.Url.PathAndQuery;
+        await site.Post("btn_Update", "修改");
+        Assert.Contains("value=\"" + name + "\" name=\"txtProjectName\"", site.Html);
+        await site.Get(look);
+        await site.Post("btn_Delete", "删除");
+        Assert.EndsWith("Admin/N13ProjectManager.aspx", site.Url.AbsolutePath);
+        Assert.DoesNotContain(">" + name + "<", (await Manager(name)).Html);
+    }
+
+    [Fact]
+    public async Task UpdatePageSavesTheProjectAndEditsAndDeletesFunctions()
+    {
+        string name = Site.New("项目"), renamed = Site.New("新项目");
+        var site = await NewProject(name);
+        string id = Id(site);
+        await site.Get("Admin/N13ProjectUpdate.aspx?id=" + id);
+        Assert.Contains("value=\"700\" size=\"6\" name=\"txtNewFQ2\"", site.Html);
+        await site.Post("txtProjectName", renamed, "txtNewFQ3", "50", "txtAmount", "1050", "btn_Update", "保存");
+        Assert.Contains("history.go(-2)", site.Html);
+        await site.Get("Admin/N13LookProject.aspx?id=" + id);
+        Assert.Contains(renamed, site.Html);
+        Assert.Contains("300,700,50", site.Html);
+        await site.Get("Admin/N13ProjectUpdate.aspx?id=" + id);
+        await site.Get("Admin/" + WebUtility.HtmlDecode(Regex.Match(site.Html, "N13FunctionUpdate.aspx[^']*").Value));
+        Assert.Contains("登录功能</textarea>", site.Html);
+        await site.Post("content", "注册功能", "btn_newFunction", "保存");
+        Assert.EndsWith("Admin/N13ProjectUpdate.aspx", site.Url.AbsolutePath);
+        Assert.Contains("注册功能", site.Html);
+        await site.Post(Regex.Match(site.Html, "name=\"([^\"]*btnFunctionDelete)\"").Groups[1].Value, "删除");
+        Assert.DoesNotContain("注册功能", site.Html);
+    }
+
+    [Fact]
+    public async Task NewFunctionIsAddedToTheProject()
+    {
+        var site = await NewProject(Site.New("项目"));
+        string id = Id(site);
+        await site.Get("Admin/N13NewFunction.aspx?id=" + id);
+        Assert.Contains("history.go(-1)", site.Html);
+        await site.Post("content", "导出功能", "btn_newFunction", "提交");
+        Assert.Contains("alert('已新增功能！')", site.Html);
+        Assert.Contains("history.go(-2)", site.Html);
+        await site.Get("Admin/N13LookProject.aspx?id=" + id);
+        Assert.Contains("导出功能", site.Html);
     }
 }
