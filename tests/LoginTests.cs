@@ -13,9 +13,7 @@ public class LoginTests
     [Fact]
     public async Task WrongPasswordIsRefused()
     {
-        var site = new Site();
-        await site.Get("Login/AdminLogin.aspx");
-        await site.Post("txtAdminName", "admin", "txtPassword", "wrong", "btnLogin", "登录");
+        var site = await Site.LogIn(true, "admin", "wrong");
         Assert.Contains("用户名或密码错误！", site.Html);
         Assert.Contains("top.location.href='../Login/AdminLogin.aspx'", await site.Get("Admin/N13PasswordUpdate.aspx"));
     }

@@ -38,9 +38,7 @@ public class PeopleTests
         string name = Site.New("程序员");
         var admin = await ProgrammerPage(name);
         string pgid = admin.Cells(name)[1];
-        var site = new Site();
-        await site.Get("Login/Login.aspx");
-        await site.Post("txtUserName", pgid, "txtPassword", pgid, "btnLogin", "登录");
+        var site = await Site.LogIn(false, pgid, pgid);
         Assert.EndsWith("Programmer/N13CurrentProject.aspx", site.Url.AbsolutePath);
     }
 
@@ -133,5 +131,20 @@ public class PeopleTests
         Assert.Equal("新简介", site.Cells(renamed)[9]);
         await site.Post(site.NameIn(renamed, "btnDelt"), "删除");
         Assert.DoesNotContain(">" + renamed + "<", site.Html);
+    }
+
+    [Fact]
+    public async Task CustomerLookShowsItsProjectsWithCompletedFunctions()
+    {
+        string name = Site.New("项目");
+        await ProjectTests.NewProject(name);
+        var programmer = await ProgrammerTests.Programmer(name);
+        await programmer.Post(Regex.Match(programmer.Html, "name=\"([^\"]*btnComplete)\"").Groups[1].Value, "完成");
+        var site = await Site.Admin();
+        await site.Get("Admin/N13CustomerManager.aspx");
+        await site.Post("txtCustomerName", name + "客户", "btnQuery", "查询");
+        await site.Post(site.NameIn(name + "客户", "btnLook"), "查看");
+        Assert.Contains("<h4>" + name + "</h4>", site.Html);
+        Assert.Matches("登录功能\\s*<span id=\"[^\"]*labComplete[^>]*>完成</span>", site.Html);
     }
 }

@@ -100,11 +100,14 @@ public class Site
         if (!Html.Contains("btnDelt")) await Post("txtDepartmentName", "研发部", "btnAddDepartment", "新增");
     }
 
-    public static async Task<Site> Admin()
+    /// <summary>Logs in at the admin's or the programmers' login page.</summary>
+    public static async Task<Site> LogIn(bool admin, string user, string password)
     {
         var site = new Site();
-        await site.Get("Login/AdminLogin.aspx");
-        await site.Post("txtAdminName", "admin", "txtPassword", "admin", "btnLogin", "登录");
+        await site.Get(admin ? "Login/AdminLogin.aspx" : "Login/Login.aspx");
+        await site.Post(admin ? "txtAdminName" : "txtUserName", user, "txtPassword", password, "btnLogin", "登录");
         return site;
     }
+
+    public static Task<Site> Admin() => LogIn(true, "admin", "admin");
 }

@@ -9,4 +9,34 @@ public class SiteTests
         string html = await site.Get("Admin/N13Eorr.aspx?Message=" + Uri.EscapeDataString("删除部门操作失败！"));
         Assert.Contains("删除部门操作失败！", html);
     }
+
+    [Fact]
+    public async Task AdminHomeListsRenewalsAndFunctionsNotComplete()
+    {
+        string name = Site.New("项目");
+        await ProjectTests.NewProject(name);
+        var site = await Site.Admin();
+        await site.Get("Admin/N13AdminLook.aspx");
+        Assert.Contains(name + " 开始 2026-01-05 剩余 -365 天", site.Html);
+        Assert.Contains(name + "：2026-01-05 登录功能", site.Html);
+    }
+
+    [Fact]
+    public async Task AutoCompleteAnswersNamesByPrefix()
+    {
+        string name = Site.New("项目");
+        await ProjectTests.NewProject(name);
+        await ProjectTests.NewProject(name + "二");
+        var site = await Site.Admin();
+        await site.Get("Admin/N13LatentCustomer.aspx");
+        await site.Post("txtInsertLinkMan", name + "联系人", "btnInsertCustomer", "新增");
+        var http = new HttpClient();
+        foreach (var (method, expected) in new[] { ("GetCompletionProjectList", name), ("GetCompletionUserNameList", name + "客户"),
+            ("GetCompletionProgrammerList", name + "程序员"), ("GetCompletionLinkManList", name + "联系人") })
+        {
+            var body = new StringContent("{\"prefixText\":\"" + name + "\",\"count\":1}", System.Text.Encoding.UTF8, "application/json");
+            var answer = await http.PostAsync(new Uri(site.Url, "../AutoComplete.asmx/" + method), body);
+            Assert.Equal("{\"d\":[\"" + expected + "\"]}", await answer.Content.ReadAsStringAsync());
+        }
+    }
 }
