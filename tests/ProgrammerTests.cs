@@ -1,11 +1,9 @@
-using System.Net;
-using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
 public class ProgrammerTests
 {
-    /// <summary>Logs in as the programmer of the project that ProjectTests.NewProject added under this name.</summary>
+    /// <summary>The number (PGID) of the programmer that ProjectTests.NewProject added with the project of this name.</summary>
     static async Task<string> ProgrammerNumber(string project)
     {
         var admin = await Site.Admin();
@@ -14,6 +12,7 @@ public class ProgrammerTests
         return admin.Cells(project + "程序员")[1];
     }
 
+    /// <summary>Logs in as that programmer.</summary>
     public static async Task<Site> Programmer(string project)
     {
         string pgid = await ProgrammerNumber(project);
