@@ -149,10 +149,10 @@ public class ProjectTests
         string id = Id(site);
         await site.Get("Admin/N13NewFunction.aspx?id=" + id);
         Assert.Contains("history.go(-1)", site.Html);
-        await site.Post("content", "导出功能", "btn_newFunction", "提交");
+        await site.Post("content", "导出功能 64 bit, as datetime", "btn_newFunction", "提交");
         Assert.Contains("alert('已新增功能！')", site.Html);
         Assert.Contains("history.go(-2)", site.Html);
         await site.Get("Admin/N13LookProject.aspx?id=" + id);
-        Assert.Contains("导出功能", site.Html);
+        Assert.Contains("导出功能 64 bit, as datetime", site.Html);
     }
 }
