@@ -2,6 +2,7 @@ using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 using System.Web.UI.WebControls;
 
 namespace DataOper
@@ -15,7 +16,7 @@ namespace DataOper
         public static SqlCommand comm = conn.CreateCommand();
 
         /// <summary>
-        /// 打开连接，清除已结束的事务
+        /// 打开连接，清除已结束的事务和上一条语句的参数
         /// </summary>
         public static void openConnection()
         {
@@ -24,6 +25,21 @@ namespace DataOper
                 conn.Open();
             }
             comm.Transaction = null;
+            comm.Parameters.Clear();
+        }
+
+        /// <summary>
+        /// SQL中的@参数，按出现顺序取值
+        /// </summary>
+        public static SqlParameter[] Parameters(string sql, params string[] values)
+        {
+            MatchCollection names = Regex.Matches(sql, @"@\w+");
+            SqlParameter[] parameters = new SqlParameter[values.Length];
+            for (int i = 0; i < values.Length; i++)
+            {
+                parameters[i] = new SqlParameter(names[i].Value, values[i] ?? "");
+            }
+            return parameters;
         }
 
         public static void closeConnection()
@@ -34,12 +50,13 @@ namespace DataOper
         /// <summary>
         /// 返回第一行第一列，数据库出错返回null
         /// </summary>
-        public static object ExecuteScalar(string sql)
+        public static object ExecuteScalar(string sql, params SqlParameter[] parameters)
         {
             try
             {
                 openConnection();
                 comm.CommandText = sql;
+                comm.Parameters.AddRange(parameters);
                 return comm.ExecuteScalar();
             }
             catch (SqlException)
@@ -55,12 +72,13 @@ namespace DataOper
         /// <summary>
         /// 执行增删改，有行受影响返回true，数据库出错返回false
         /// </summary>
-        public static bool ExecuteUpdate(string sql)
+        public static bool ExecuteUpdate(string sql, params SqlParameter[] parameters)
         {
             try
             {
                 openConnection();
                 comm.CommandText = sql;
+                comm.Parameters.AddRange(parameters);
                 return comm.ExecuteNonQuery() > 0;
             }
             catch (SqlException)
@@ -82,14 +100,14 @@ namespace DataOper
             return dt.Rows.Count > 0 ? dt.Rows[0] : null;
         }
 
-        public static DataTable dataTable(string sql)
+        public static DataTable dataTable(string sql, params SqlParameter[] parameters)
         {
-            return dataSet(sql).Tables[0];
+            return dataSet(sql, parameters).Tables[0];
         }
 
-        public static DataSet dataSet(string sql)
+        public static DataSet dataSet(string sql, params SqlParameter[] parameters)
         {
-            return Fill(sql, 0, 0);
+            return Fill(sql, 0, 0, parameters);
         }
 
         /// <summary>
@@ -97,7 +115,7 @@ namespace DataOper
         /// </summary>
         public static DataTable PageIndex(string sql, Wuqi.Webdiyer.AspNetPager pager)
         {
-            return Fill(sql, (pager.CurrentPageIndex - 1) * pager.PageSize, pager.PageSize).Tables[0];
+            return Fill(sql, (pager.CurrentPageIndex - 1) * pager.PageSize, pager.PageSize, new SqlParameter[0]).Tables[0];
         }
 
         /// <summary>
@@ -111,13 +129,14 @@ namespace DataOper
             }
         }
 
-        private static DataSet Fill(string sql, int start, int max)
+        private static DataSet Fill(string sql, int start, int max, SqlParameter[] parameters)
         {
             DataSet ds = new DataSet();
             try
             {
                 openConnection();
                 comm.CommandText = sql;
+                comm.Parameters.AddRange(parameters);
                 new SqlDataAdapter(comm).Fill(ds, start, max, "Table");
             }
             finally

@@ -15,7 +15,7 @@ namespace DataOper
         /// 项目插入sql语句
         /// </summary>
         private static string InsertSql = "Insert into N13Project(PStartDate,PEndDate,PLanguage,PDataServer,PURL,PIsXF,PName,UserID,PAmount,PFQAmount,PCustomerHK,ProgrammerID,FuJian)"
-            + " values('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}','{8}','{9}','{10}','{11}','{12}') SELECT scope_Identity() as id;";
+            + " values(@PStartDate,@PEndDate,@PLanguage,@PDataServer,@PURL,@PIsXF,@PName,@UserID,@PAmount,@PFQAmount,@PCustomerHK,@ProgrammerID,@FuJian) SELECT scope_Identity() as id;";
         /// <summary>
         /// 根据pid返回项目信息SQl
         /// </summary>
@@ -35,7 +35,7 @@ namespace DataOper
         /// <summary>
         /// 项目名称查询SqlTxt
         /// </summary>
-        private static string SelectProjectNameSql = "Select PID,CONVERT(varchar(100), PStartDate, 23)as PStartDate,CONVERT(varchar(100), PEndDate, 23) as PEndDate,PLanguage,PDataServer,PName,fujian From N13Project where PName ='{0}'";
+        private static string SelectProjectNameSql = "Select PID,CONVERT(varchar(100), PStartDate, 23)as PStartDate,CONVERT(varchar(100), PEndDate, 23) as PEndDate,PLanguage,PDataServer,PName,fujian From N13Project where PName =@PName";
 
 
         /// <summary>
@@ -57,7 +57,7 @@ namespace DataOper
         /// <summary>
         /// 修改项目sql
         /// </summary>
-        private static string UpdateSql = "Update N13Project set PStartDate='{0}',PEndDate='{1}',PLanguage='{2}',PDataServer='{3}',PURL='{4}',PIsXF='{5}',PName='{6}',UserID='{7}',PAmount='{8}',PFQAmount='{9}',PCustomerHK='{10}',ProgrammerID='{11}'where PID ='{12}'";
+        private static string UpdateSql = "Update N13Project set PStartDate=@PStartDate,PEndDate=@PEndDate,PLanguage=@PLanguage,PDataServer=@PDataServer,PURL=@PURL,PIsXF=@PIsXF,PName=@PName,UserID=@UserID,PAmount=@PAmount,PFQAmount=@PFQAmount,PCustomerHK=@PCustomerHK,ProgrammerID=@ProgrammerID where PID =@PID";
 
 
         /// <summary>
@@ -69,7 +69,7 @@ namespace DataOper
         /// <summary>
         ///续费年加1
         /// </summary>
-        private static string UpdateXFYearSql = "SELECT pid,PName,PStartDate ,datediff(day,dateadd(d,365*(xfyear-1), PStartDate),dateadd(d,(365*xfyear),PStartDate )) as syDay from N13Project where PIsXF={0} and datediff(day,dateadd(d,365*(xfyear-1), PStartDate),dateadd(d,365,PStartDate+(365*xfyear) ))<{1}";
+        private static string UpdateXFYearSql = "Update N13Project set xfYear=xfYear+1 where PID =@PID";
 
         /// <summary>
         /// 批量删除
@@ -84,7 +84,7 @@ namespace DataOper
         /// <summary>
         /// 项目名称自动完成
         /// </summary>
-        public static string AutoProjectNameSql = "Select top {0} PName from N13Project where PName like '{1}%'";
+        public static string AutoProjectNameSql = "Select top {0} PName from N13Project where PName like @PName";
         /// <summary>
         /// 项目插入返回ID
         /// </summary>
@@ -111,7 +111,8 @@ namespace DataOper
             int pid = -1;
             try
             {
-                DBFun.comm.CommandText = string.Format(InsertSql, PStartDate, PEndDate, PLanguage, PDataServer, PURL, PIsXF, PName, UserID, PAmount, PFQAmount, PCustomerHK, ProgrammerID, fujian);
+                DBFun.comm.CommandText = InsertSql;
+                DBFun.comm.Parameters.AddRange(DBFun.Parameters(InsertSql, PStartDate, PEndDate, PLanguage, PDataServer, PURL, PIsXF, PName, UserID, PAmount, PFQAmount, PCustomerHK, ProgrammerID, fujian));
                 object obj = DBFun.comm.ExecuteScalar();
                 if (!Convert.IsDBNull(obj) && obj != null)
                 {
@@ -182,7 +183,7 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable getProjectNameOFInfo(string projectName)
         {
-            DataTable dt = DBFun.dataTable(string.Format(SelectProjectNameSql, projectName));
+            DataTable dt = DBFun.dataTable(SelectProjectNameSql, DBFun.Parameters(SelectProjectNameSql, projectName));
             return dt;
         }
 
@@ -235,7 +236,7 @@ namespace DataOper
         public static bool Update(string startDate, string endDate, string lanauge, string server, string url, string isXF, string Pname, string CustomerID, string amount, string FQAmount, string custmerHK, string programmerID, string pid)
         {
             string sql = UpdateSql;
-            return DBFun.ExecuteUpdate(string.Format(sql, startDate, endDate, lanauge, server, url, isXF, Pname, CustomerID, amount, FQAmount, custmerHK, programmerID, pid));
+            return DBFun.ExecuteUpdate(sql, DBFun.Parameters(sql, startDate, endDate, lanauge, server, url, isXF, Pname, CustomerID, amount, FQAmount, custmerHK, programmerID, pid));
         }
 
 
@@ -258,7 +259,7 @@ namespace DataOper
         /// <returns></returns>
         public static bool UpdateXFYear(string pid)
         {
-            return DBFun.ExecuteUpdate(string.Format(UpdateXFYearSql, pid));
+            return DBFun.ExecuteUpdate(UpdateXFYearSql, DBFun.Parameters(UpdateXFYearSql, pid));
         }
 
         /// <summary>
@@ -291,7 +292,7 @@ namespace DataOper
         /// <returns>名称</returns>
         public static DataTable AutoProjectName(string prefixText, int count)
         {
-            DataTable dt = DBFun.dataTable(string.Format(AutoProjectNameSql, count, prefixText));
+            DataTable dt = DBFun.dataTable(string.Format(AutoProjectNameSql, count), DBFun.Parameters(AutoProjectNameSql, prefixText + "%"));
             return dt;
         }
     }
@@ -314,13 +315,13 @@ namespace DataOper
         /// <summary>
         /// 客户信息插入并返回ID
         /// </summary>
-        private static string InsertReturnIDSql = "Insert into N13Customer(UserName,PCity,Phone,QQ) values('{0}','{1}','{2}','{3}') select SCOPE_IDENTITY() AS ID;";
+        private static string InsertReturnIDSql = "Insert into N13Customer(UserName,PCity,Phone,QQ) values(@UserName,@PCity,@Phone,@QQ) select SCOPE_IDENTITY() AS ID;";
 
 
         /// <summary>
         /// 客户信息插入
         /// </summary>
-        private static string InsertSql = "Insert into N13Customer(UserName,PCity,Phone,QQ) values('{0}','{1}','{2}','{3}');";
+        private static string InsertSql = "Insert into N13Customer(UserName,PCity,Phone,QQ) values(@UserName,@PCity,@Phone,@QQ);";
 
         /// <summary>
         /// 客户查看信息SqlTXT
@@ -330,12 +331,12 @@ namespace DataOper
         /// <summary>
         /// 根据客户名称查询客户SqlTxt
         /// </summary>
-        private static string AutoUserNameSql = "Select top {0} UserID,UserName,PCity,Phone,QQ From N13Customer where UserName like '{1}%' ";
+        private static string AutoUserNameSql = "Select top {0} UserID,UserName,PCity,Phone,QQ From N13Customer where UserName like @UserName ";
 
         /// <summary>
         /// 根据客户名称查询客户
         /// </summary>
-        private static string NameSelectQuerySql = "Select UserID,UserName,PCity,Phone,QQ From N13Customer where UserName ='{0}'";
+        private static string NameSelectQuerySql = "Select UserID,UserName,PCity,Phone,QQ From N13Customer where UserName =@UserName";
 
         /// <summary>
         /// 查询客户信息数量
@@ -351,7 +352,7 @@ namespace DataOper
         /// <summary>
         /// 修改客户信息
         /// </summary>
-        private static string UpdateSql = "Update N13Customer set  UserName='{0}',PCity='{1}',Phone='{2}',QQ='{3}' where UserID ='{4}'";
+        private static string UpdateSql = "Update N13Customer set  UserName=@UserName,PCity=@PCity,Phone=@Phone,QQ=@QQ where UserID =@UserID";
 
         /// <summary>
         /// 导出Excal
@@ -370,7 +371,7 @@ namespace DataOper
         public static int InsertReturnID(string UserName, string PCity, string Phone, string QQ)
         {
             string sql = InsertReturnIDSql;
-            object obj = DBFun.ExecuteScalar(string.Format(sql, UserName, PCity, Phone, QQ));
+            object obj = DBFun.ExecuteScalar(sql, DBFun.Parameters(sql, UserName, PCity, Phone, QQ));
             int identity = -1;
             if (!Convert.IsDBNull(obj))
             {
@@ -390,7 +391,7 @@ namespace DataOper
         public static bool Insert(string UserName, string PCity, string Phone, string QQ)
         {
             string sql = InsertSql;
-            return DBFun.ExecuteUpdate(string.Format(sql, UserName, PCity, Phone, QQ));
+            return DBFun.ExecuteUpdate(sql, DBFun.Parameters(sql, UserName, PCity, Phone, QQ));
 
 
         }
@@ -425,7 +426,7 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable AutoUserName(string prefixText, int count)
         {
-            DataTable dt = DBFun.dataTable(string.Format(AutoUserNameSql, count, prefixText));
+            DataTable dt = DBFun.dataTable(string.Format(AutoUserNameSql, count), DBFun.Parameters(AutoUserNameSql, prefixText + "%"));
             return dt;
         }
 
@@ -436,7 +437,7 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable NameSelectQuery(string username)
         {            
-            DataTable dt = DBFun.dataTable(string.Format(NameSelectQuerySql, username));
+            DataTable dt = DBFun.dataTable(NameSelectQuerySql, DBFun.Parameters(NameSelectQuerySql, username));
             return dt;
         }
 
@@ -477,7 +478,7 @@ namespace DataOper
         public static bool Update(string pcity, string phone, string qq, string name, string customerID)
         {
             string sql = UpdateSql;
-            return DBFun.ExecuteUpdate(string.Format(sql, name, pcity, phone, qq, customerID));
+            return DBFun.ExecuteUpdate(sql, DBFun.Parameters(sql, name, pcity, phone, qq, customerID));
         }
 
 
@@ -515,7 +516,7 @@ namespace DataOper
         /// <summary>
         /// 添加功能详细SqlTXT
         /// </summary>
-        private static string InsertFunctionSql = "Insert into N13Function(PID,FunctionContent,FDate) values('{0}','{1}','{2}')";
+        private static string InsertFunctionSql = "Insert into N13Function(PID,FunctionContent,FDate) values(@PID,@FunctionContent,@FDate)";
 
         /// <summary>
         /// 根据PID查询功能详细SqlTXT
@@ -536,7 +537,7 @@ namespace DataOper
         /// <summary>
         /// 根据fid修改FunctonContent字段值
         /// </summary>
-        private static string UpdateFunctonContentSql = "Update N13Function set FunctionContent='{0}' Where FID ='{1}'";
+        private static string UpdateFunctonContentSql = "Update N13Function set FunctionContent=@FunctionContent Where FID =@FID";
 
         /// <summary>
         /// 根据fid查询项目功能
@@ -557,7 +558,7 @@ namespace DataOper
         private static string CompelteFunctionSql = "Update N13Function set State='{0}' where FID='{1}'";
 
         /// <summary>
-        /// 添加项目时功能详细插入
+        /// 添加项目时功能详细插入，值作为参数放进DBFun.comm
         /// </summary>
         /// <param name="PID">项目ID</param>
         /// <param name="FunctionContent">功能内容</param>
@@ -565,7 +566,9 @@ namespace DataOper
         /// <returns></returns>
         public static string getInsertFunctionSql(string PID, string FunctionContent, string FDate)
         {
-            return string.Format(InsertFunctionSql, PID, FunctionContent, FDate);
+            DBFun.comm.Parameters.Clear();
+            DBFun.comm.Parameters.AddRange(DBFun.Parameters(InsertFunctionSql, PID, FunctionContent, FDate));
+            return InsertFunctionSql;
         }
 
         /// <summary>
@@ -577,7 +580,7 @@ namespace DataOper
         /// <returns></returns>
         public static bool InsertFunction(string PID, string FunctionContent, string FDate)
         {
-            return DBFun.ExecuteUpdate(string.Format(InsertFunctionSql, PID, FunctionContent, FDate));
+            return DBFun.ExecuteUpdate(InsertFunctionSql, DBFun.Parameters(InsertFunctionSql, PID, FunctionContent, FDate));
         }
 
 
@@ -618,7 +621,7 @@ namespace DataOper
         /// <returns></returns>
         public static bool UpdateFunctionContent(string Content, string fid)
         {
-            return DBFun.ExecuteUpdate(string.Format(UpdateFunctonContentSql, Content, fid));
+            return DBFun.ExecuteUpdate(UpdateFunctonContentSql, DBFun.Parameters(UpdateFunctonContentSql, Content, fid));
         }
 
 
@@ -675,13 +678,13 @@ namespace DataOper
         /// <summary>
         /// 潜在客户插入Sql
         /// </summary>
-        private static string InsertSql = "Insert into N13LatentCustomer(Address,Email,Web,Phone,Fax,LinkMan,QQ,CompanyIntro) values ('{0}','{1}','{2}','{3}','{4}','{5}','{6}','{7}')";
+        private static string InsertSql = "Insert into N13LatentCustomer(Address,Email,Web,Phone,Fax,LinkMan,QQ,CompanyIntro) values (@Address,@Email,@Web,@Phone,@Fax,@LinkMan,@QQ,@CompanyIntro)";
 
 
         /// <summary>
         /// 修改潜在客户Sql
         /// </summary>
-        private static string UpdateSql = "Update N13LatentCustomer set Address='{0}',Email='{1}',Web='{2}',Phone='{3}',Fax='{4}',LinkMan='{5}',QQ='{6}',CompanyIntro='{7}' where LUserID ='{8}'";
+        private static string UpdateSql = "Update N13LatentCustomer set Address=@Address,Email=@Email,Web=@Web,Phone=@Phone,Fax=@Fax,LinkMan=@LinkMan,QQ=@QQ,CompanyIntro=@CompanyIntro where LUserID =@LUserID";
 
 
         /// <summary>
@@ -698,7 +701,7 @@ namespace DataOper
         /// <summary>
         /// 联系人自动补全Sql
         /// </summary>
-        private static string AutoCompleteLinkManSql = "Select top {0} LinkMan From N13LatentCustomer where LinkMan like '{1}%'";
+        private static string AutoCompleteLinkManSql = "Select top {0} LinkMan From N13LatentCustomer where LinkMan like @LinkMan";
 
         /// <summary>
         /// 查询信息
@@ -724,7 +727,7 @@ namespace DataOper
         public static bool Insert(string Address, string Email, string Web, string Phone, string Fax, string LinkMan, string QQ, string CompanyIntro)
         {
             string sql = InsertSql;
-            return DBFun.ExecuteUpdate(string.Format(sql, Address, Email, Web, Phone, Fax, LinkMan, QQ, CompanyIntro));
+            return DBFun.ExecuteUpdate(sql, DBFun.Parameters(sql, Address, Email, Web, Phone, Fax, LinkMan, QQ, CompanyIntro));
         }
 
 
@@ -743,7 +746,7 @@ namespace DataOper
         public static bool Update(string Address, string Email, string Web, string Phone, string Fax, string LinkMan, string QQ, string CompanyIntro, string LUserID)
         {
             string sql = UpdateSql;
-            return DBFun.ExecuteUpdate(string.Format(sql, Address, Email, Web, Phone, Fax, LinkMan, QQ, CompanyIntro, LUserID));
+            return DBFun.ExecuteUpdate(sql, DBFun.Parameters(sql, Address, Email, Web, Phone, Fax, LinkMan, QQ, CompanyIntro, LUserID));
         }
 
         /// <summary>
@@ -774,7 +777,7 @@ namespace DataOper
         /// <returns>联系人</returns>
         public static DataTable AutoCompleteLinkMan(string prixtext, int count)
         {
-            DataTable dt = DBFun.dataTable(string.Format(AutoCompleteLinkManSql, count, prixtext));
+            DataTable dt = DBFun.dataTable(string.Format(AutoCompleteLinkManSql, count), DBFun.Parameters(AutoCompleteLinkManSql, prixtext + "%"));
             return dt;
         }
 

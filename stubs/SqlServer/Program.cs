@@ -1,12 +1,14 @@
 // Stand-in for Microsoft SQL Server, not the real server. It listens on 127.0.0.1 and speaks the part of TDS 7.4
-// that System.Data.SqlClient uses (prelogin without encryption, login, SQL batches, transaction begin/commit/rollback,
-// errors), and runs every batch on PostgreSQL through Npgsql after rewriting the T-SQL forms that N13's SQL uses.
+// that System.Data.SqlClient uses (prelogin without encryption, login, SQL batches, sp_executesql requests with their
+// parameters, transaction begin/commit/rollback, errors), and runs every batch on PostgreSQL through Npgsql after
+// rewriting the T-SQL forms that N13's SQL uses.
 // Settings: N13_SQL_PORT (default 14330), N13_PG (Npgsql connection string); argument: the T-SQL schema file.
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.RegularExpressions;
 using Npgsql;
+using NpgsqlTypes;
 
 static class Program
 {
@@ -154,6 +156,7 @@ class Session
                     case 0x12: PreLogin(); break;
                     case 0x10: Login(body); break;
                     case 0x01: Batch(body); break;
+                    case 0x03: Rpc(body); break;
                     case 0x0E: Transaction(body); break;
                     case 0x06: Send(new Tokens().Done(0x20, 0)); break;
                     default: Send(new Tokens().Error("request type " + type + " is not supported").Done(0x02, 0)); break;
@@ -274,13 +277,70 @@ class Session
     void Batch(byte[] body)
     {
         int headers = BitConverter.ToInt32(body, 0);
-        string sql = Encoding.Unicode.GetString(body, headers, body.Length - headers);
+        Run(Encoding.Unicode.GetString(body, headers, body.Length - headers), new Dictionary<string, object>());
+    }
+
+    /// <summary>sp_executesql: the statement, the parameters' declarations, then each parameter's name, type and value.</summary>
+    void Rpc(byte[] body)
+    {
+        int at = BitConverter.ToInt32(body, 0);
+        int nameLength = BitConverter.ToUInt16(body, at);
+        at += nameLength == 0xFFFF ? 4 : 2 + 2 * nameLength;
+        at += 2;
+        string sql = null;
+        var parameters = new Dictionary<string, object>();
+        for (int n = 0; at < body.Length; n++)
+        {
+            string name = Encoding.Unicode.GetString(body, at + 1, 2 * body[at]);
+            at += 1 + 2 * body[at] + 1;
+            object value = Value(body, ref at);
+            if (n == 0) sql = (string)value;
+            else if (n > 1) parameters[name.TrimStart('@')] = value ?? DBNull.Value;
+        }
+        Run(sql, parameters);
+    }
+
+    /// <summary>One parameter's TYPE_INFO and value, nvarchar up to max (what the site sends); null for NULL.</summary>
+    static object Value(byte[] b, ref int at)
+    {
+        if (b[at] != 0xE7) throw new NotSupportedException("parameter type " + b[at] + " is not supported");
+        int max = BitConverter.ToUInt16(b, at + 1);
+        at += 1 + 2 + 5;
+        if (max != 0xFFFF)
+        {
+            int length = BitConverter.ToUInt16(b, at);
+            at += 2;
+            if (length == 0xFFFF) return null;
+            at += length;
+            return Encoding.Unicode.GetString(b, at - length, length);
+        }
+        ulong total = BitConverter.ToUInt64(b, at);
+        at += 8;
+        if (total == ulong.MaxValue) return null;
+        var text = new MemoryStream();
+        while (true)
+        {
+            int chunk = BitConverter.ToInt32(b, at);
+            at += 4;
+            if (chunk == 0) return Encoding.Unicode.GetString(text.ToArray());
+            text.Write(b, at, chunk);
+            at += chunk;
+        }
+    }
+
+    /// <summary>Runs each statement of the batch, its parameters sent untyped as a literal would be, into one token stream.</summary>
+    void Run(string sql, Dictionary<string, object> parameters)
+    {
         var t = new Tokens();
         try
         {
             foreach (string statement in Program.Split(Program.Rewrite(sql)))
             {
                 using var cmd = new NpgsqlCommand(statement, db, tx);
+                foreach (var p in parameters)
+                {
+                    if (statement.Contains("@" + p.Key)) cmd.Parameters.Add(new NpgsqlParameter(p.Key, NpgsqlDbType.Unknown) { Value = p.Value });
+                }
                 using var reader = cmd.ExecuteReader();
                 if (reader.FieldCount == 0)
                 {
