@@ -98,7 +98,7 @@ public class PeopleTests
     [Fact]
     public async Task CustomersAreAddedQueriedEditedAndDeleted()
     {
-        string first = Site.New("客户"), second = Site.New("客户"), renamed = Site.New("客户");
+        string first = Site.New("客户'"), second = Site.New("客户"), renamed = Site.New("客户'");
         var site = await Site.Admin();
         await site.Get("Admin/N13CustomerManager.aspx");
         await site.Post("txtinsertXQZ", first, "txtInsertPCity", "北京", "txtInsertPhone", "010", "txtInsertQQ", "1", "btnInsertCustomer", "新增");
@@ -117,18 +117,20 @@ public class PeopleTests
     [Fact]
     public async Task LatentCustomersAreAddedQueriedEditedAndDeleted()
     {
-        string first = Site.New("联系人"), second = Site.New("联系人"), renamed = Site.New("联系人");
+        string first = Site.New("联系人'"), second = Site.New("联系人"), renamed = Site.New("联系人'");
         var site = await Site.Admin();
         await site.Get("Admin/N13LatentCustomer.aspx");
         Assert.Contains("onKeyUp=\"textLimitCheck(&#39;txtInsertCIntro&#39;,1000,&#39;IMCount&#39;)", site.Html);
-        await site.Post("txtInsertLinkMan", first, "txtInsertWeb", "abc", "txtInsertCIntro", "简介", "btnInsertCustomer", "新增");
+        await site.Post("txtInsertLinkMan", first, "txtInsertWeb", "abc", "txtInsertCIntro", "简介", "txtInsertAddress", "O'Neil 路", "btnInsertCustomer", "新增");
         await site.Post("txtInsertLinkMan", second, "btnInsertCustomer", "新增");
         await site.Post("txtLinkMan", first, "btnQuery", "查询");
         Assert.Equal("http://www.abc.com", site.Cells(first)[4]);
         Assert.DoesNotContain(">" + second + "<", site.Html);
-        await site.Post("hfCustomerID", site.Cells(first)[1], "txtUpdateLinkMan", renamed, "txtUpdateIntro", "新简介", "btnIUCustomer", "修改");
+        await site.Post("txtLinkMan", "", "btnQuery", "查询");
+        Assert.Contains(">" + second + "<", site.Html);
+        await site.Post("hfCustomerID", site.Cells(first)[1], "txtUpdateLinkMan", renamed, "txtUpdateIntro", "新简介's", "btnIUCustomer", "修改");
         await site.Post("txtLinkMan", renamed, "btnQuery", "查询");
-        Assert.Equal("新简介", site.Cells(renamed)[9]);
+        Assert.Equal("新简介's", site.Cells(renamed)[9]);
         await site.Post(site.NameIn(renamed, "btnDelt"), "删除");
         Assert.DoesNotContain(">" + renamed + "<", site.Html);
     }

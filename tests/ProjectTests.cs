@@ -23,7 +23,7 @@ public class ProjectTests
     [Fact]
     public async Task NewProjectIsShownWithItsCustomerProgrammerAndFunctions()
     {
-        string name = Site.New("项目");
+        string name = Site.New("项目'");
         var site = await NewProject(name);
         Assert.EndsWith("Admin/N13LookProject.aspx", site.Url.AbsolutePath);
         foreach (string text in new[] { name, name + "客户", "杭州", name + "程序员", "2026-01-05", "2026-06-30", "http://www.n13.com", "300,700", "登录功能", "未完成" })
@@ -122,7 +122,7 @@ public class ProjectTests
     [Fact]
     public async Task UpdatePageSavesTheProjectAndEditsAndDeletesFunctions()
     {
-        string name = Site.New("项目"), renamed = Site.New("新项目");
+        string name = Site.New("项目"), renamed = Site.New("新项目'");
         var site = await NewProject(name);
         string id = Id(site);
         await site.Get("Admin/N13ProjectUpdate.aspx?id=" + id);

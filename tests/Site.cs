@@ -86,7 +86,7 @@ public class Site
 
     string Row(string cellText)
     {
-        int at = Html.IndexOf(">" + cellText + "<");
+        int at = Html.IndexOf(">" + WebUtility.HtmlEncode(cellText) + "<");
         return Html.Substring(Html.LastIndexOf("<tr", at), Html.IndexOf("</tr>", at) - Html.LastIndexOf("<tr", at));
     }
 

@@ -11,18 +11,22 @@ public partial class Admin_N13LookNewProejct : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!IsLogin.AdminIsLogin(this.Page))
+        {
+            return;
+        }
         if (!IsPostBack)
         {
-            if (!IsLogin.AdminIsLogin(this.Page))
-            {
-                return;
-            }
             object id = this.Request["id"];
             if (id != null)
             {
                 ViewState["id"] = id;
 
                 FillData();
+            }
+            else
+            {
+                Server.Transfer("N13NewProject.aspx");
             }
         }
     }

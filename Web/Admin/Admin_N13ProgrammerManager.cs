@@ -8,12 +8,12 @@ public partial class Admin_N13ProgrammerManager : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!IsLogin.AdminIsLogin(this.Page))
+        {
+            return;
+        }
         if (!IsPostBack)
         {
-            if (!IsLogin.AdminIsLogin(this.Page))
-            {
-                return;
-            }
             this.ViewState["where"] = "";
             PageCount();
             bindView();

@@ -17,12 +17,12 @@ public partial class Admin_N13CustomerManager : System.Web.UI.Page
     /// <param name="e"></param>
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!IsLogin.AdminIsLogin(this.Page))
+        {
+            return;
+        }
         if (!IsPostBack)
         {
-            if (!IsLogin.AdminIsLogin(this.Page))
-            {
-                return;
-            }
             pageCount(DataOper.Customer.SelectCount());
             bindView(DataOper.Customer.FillSelectView(pager));
         }
@@ -91,6 +91,7 @@ public partial class Admin_N13CustomerManager : System.Web.UI.Page
         bool flag= DataOper.Customer.DeleteAll(buffer);
         if (flag)
         {
+            pageCount(DataOper.Customer.SelectCount());
             bindView(DataOper.Customer.FillSelectView(pager));
         }
         else
@@ -140,6 +141,7 @@ public partial class Admin_N13CustomerManager : System.Web.UI.Page
             bool flag = DataOper.Customer.DeleteAll(d);
             if (flag)
             {
+                pageCount(DataOper.Customer.SelectCount());
                 bindView(DataOper.Customer.FillSelectView(pager));
             }
             else
@@ -192,6 +194,7 @@ public partial class Admin_N13CustomerManager : System.Web.UI.Page
 
             txtInsertPCity.Text = ""; 
             
+            pageCount(DataOper.Customer.SelectCount());
             bindView(DataOper.Customer.FillSelectView(pager));
         }
         else

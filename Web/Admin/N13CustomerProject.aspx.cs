@@ -12,12 +12,12 @@ public partial class Admin_N13CustomerProject : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!IsLogin.AdminIsLogin(this.Page))
+        {
+            return;
+        }
         if (!IsPostBack)
         {
-            if (!IsLogin.AdminIsLogin(this.Page))
-            {
-                return;
-            }
             object customerid = Request["id"];
             if (customerid == null)
             {

@@ -12,6 +12,10 @@ public partial class Admin_N13DepartmentManager : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!IsLogin.AdminIsLogin(this.Page))
+        {
+            return;
+        }
         if (!IsPostBack)
         {
             pageCount();

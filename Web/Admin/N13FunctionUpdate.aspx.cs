@@ -10,10 +10,9 @@ public partial class Admin_N13FunctionUpdate : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!IsLogin.AdminIsLogin(this.Page)) return;
         if (!IsPostBack)
         {
-            if (!IsLogin.AdminIsLogin(this.Page)) return;
-
             if (Request["id"] == null || Request["pid"]==null)
             {
                 Server.Transfer("N13NewProject.aspx");

@@ -11,10 +11,9 @@ public partial class Admin_N13LatentCustomer : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!IsLogin.AdminIsLogin(this.Page)) return;
         if (!IsPostBack)
         {
-            if (!IsLogin.AdminIsLogin(this.Page)) return;
-
             txtUpdateIntro.Attributes.Add("onKeyUp", "textLimitCheck('" + txtUpdateIntro.ClientID + "',1000,'" + MCount.ClientID + "')");
 
             txtInsertCIntro.Attributes.Add("onKeyUp", "textLimitCheck('" + txtInsertCIntro.ClientID + "',1000,'" + IMCount.ClientID + "')");
@@ -30,11 +29,13 @@ public partial class Admin_N13LatentCustomer : System.Web.UI.Page
     protected void btnQuery_Click(object sender, EventArgs e)
     {
         string linkMan = txtLinkMan.Text.Trim();
+        ViewState["where"] = "";
         if (linkMan != "")
         {
             ViewState["where"] = " where LinkMan ='" + linkMan.Replace("'", "''") + "'";
-            bindView();
         }
+        pageCount();
+        bindView();
     }
 
     public void pageCount()
@@ -57,6 +58,7 @@ public partial class Admin_N13LatentCustomer : System.Web.UI.Page
         bool result = DataOper.LatentCustomer.DeleteAll(str);
         if (result)
         {
+            pageCount();
             bindView();
         }
         else { Server.Transfer("N13Eorr.aspx?Message=" + Server.UrlEncode("删除操作失败！")); }

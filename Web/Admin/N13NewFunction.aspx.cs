@@ -12,12 +12,12 @@ public partial class Admin_N13NewFunction : System.Web.UI.Page
     public int back;
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!IsLogin.AdminIsLogin(this.Page))
+        {
+            return;
+        }
         if (!IsPostBack)
         {
-            if (!IsLogin.AdminIsLogin(this.Page))
-            {
-                return;
-            }
             object cid = Request["id"];
             if (cid == null)
             {

@@ -7,12 +7,12 @@ public partial class N13NewProject : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!IsLogin.AdminIsLogin(this.Page))
+        {
+            return;
+        }
         if (!IsPostBack)
         {
-            if (!IsLogin.AdminIsLogin(this.Page))
-            {
-                return;
-            }
             DataOper.ServerAndLanauage.FillLanauge(this.ddlNewLanuage);
             DataOper.ServerAndLanauage.FillServer(this.ddlNewSqlServer);
             DataOper.Department.FillDepartment(this.ddlDepartment);

@@ -11,12 +11,12 @@ public partial class N13PasswordUpdate : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!IsLogin.AdminIsLogin(this.Page))
+        {
+            return;
+        }
         if (!IsPostBack)
         {
-            if (!IsLogin.AdminIsLogin(this.Page))
-            {
-                return;
-            }
         }
     }
     protected  void btn_Update_Click(object sender, EventArgs e)
@@ -48,6 +48,10 @@ public partial class N13PasswordUpdate : System.Web.UI.Page
                     Oper.MessagePop(this.Page, " 错误 ：修改失败！");
                     return;
                 }
+            }
+            else
+            {
+                Oper.MessagePop(this.Page, "两次输入的新密码不一致！");
             }
         }
 

@@ -11,6 +11,10 @@ public partial class ProjectManager : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (!IsLogin.AdminIsLogin(this.Page))
+        {
+            return;
+        }
         if (!IsPostBack)
         {
             this.ViewState["WhereClause"] = " Where NotComplete > 0 ";
@@ -162,6 +166,7 @@ public partial class ProjectManager : System.Web.UI.Page
         bool flag = DataOper.Project.DeleteAll(pid);
         if (flag)
         {
+            pageCount(this.ViewState["WhereClause"].ToString());
             bindData();
         }
         else
@@ -207,6 +212,7 @@ public partial class ProjectManager : System.Web.UI.Page
             bool flag = DataOper.Project.Delete(id);
             if (flag)
             {
+                pageCount(this.ViewState["WhereClause"].ToString());
                 bindData();
             }
             else

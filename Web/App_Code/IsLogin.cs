@@ -13,6 +13,7 @@ public class IsLogin
         if (page.Session["AdminName"]==null)
         {
             System.Web.HttpContext.Current.Response.Write("<Script Language='JavaScript'>if ( window.confirm('你还没有登录或登录超时！')) { top.location.href='../Login/AdminLogin.aspx' }else{ top.location.href='../Login/AdminLogin.aspx' } </script>");
+            System.Web.HttpContext.Current.Response.End();
             return false;
         }
         return true;
