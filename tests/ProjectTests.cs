@@ -63,6 +63,7 @@ public class ProjectTests
         await site.Post("txtProjectName", cheap, "cbComplete", "on", "btnQuery", "查询");
         Assert.DoesNotContain(">" + cheap + "<", site.Html);
         await site.Post("txtProjectName", "", "cbComplete", null, "cbNotComplete", "on", "txtStartDate", "2026-01-01", "btnQuery", "查询");
+        await site.Post("txtPageSize", "100", "btn_setPageSize", "设置");
         await site.Post("__EVENTTARGET", "ddlSortClass", "ddlSortClass", "Amount");
         Assert.True(site.Html.IndexOf(dear) < site.Html.IndexOf(cheap));
         await site.Post("__EVENTTARGET", "cbIsInverted", "cbIsInverted", "on");
