@@ -9,7 +9,7 @@ run=$PWD/.run
 
 build() {
   dotnet build -c Release stubs/SqlServer -o "$run/sqlserver" -v q -nologo
-  dotnet build -c Release 004_DataOper/DataOper.csproj -v q -nologo
+  dotnet build -c Release DataOper/DataOper.csproj -v q -nologo
 }
 
 wait_port() {
