@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeFile="Admin_N13AdminLook.cs" Inherits="Admin_N13AdminLook" %>
+<%@ Page Language="C#" CodeFile="N13AdminLook.aspx.cs" Inherits="Admin_N13AdminLook" %>
 <html>
 <head runat="server"><title>首页</title></head>
 <body>

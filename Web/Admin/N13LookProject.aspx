@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeFile="Admin_N13LookNewProejct.cs" Inherits="Admin_N13LookNewProejct" %>
+<%@ Page Language="C#" CodeFile="N13LookProject.aspx.cs" Inherits="Admin_N13LookNewProejct" %>
 <html>
 <head runat="server"><title>查看项目</title></head>
 <body>

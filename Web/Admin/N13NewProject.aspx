@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeFile="N13NewProject.cs" Inherits="N13NewProject" %>
+<%@ Page Language="C#" CodeFile="N13NewProject.aspx.cs" Inherits="N13NewProject" %>
 <html>
 <head runat="server"><title>新增项目</title><script src="N13.js"></script></head>
 <body>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeFile="Admin_N13ProgrammerManager.cs" Inherits="Admin_N13ProgrammerManager" %>
+<%@ Page Language="C#" CodeFile="N13ProgrammerManager.aspx.cs" Inherits="Admin_N13ProgrammerManager" %>
 <html>
 <head runat="server"><title>人员管理</title><script src="N13.js"></script></head>
 <body>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeFile="ProjectManager.cs" Inherits="ProjectManager" %>
+<%@ Page Language="C#" CodeFile="N13ProjectManager.aspx.cs" Inherits="ProjectManager" %>
 <html>
 <head runat="server"><title>项目管理</title></head>
 <body>

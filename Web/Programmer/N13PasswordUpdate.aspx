@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeFile="Programmer_N13PasswordUpdate.aspx.cs" Inherits="Programmer_N13PasswordUpdate" %>
+<%@ Page Language="C#" CodeFile="N13PasswordUpdate.aspx.cs" Inherits="Programmer_N13PasswordUpdate" %>
 <html>
 <head runat="server"><title>修改密码</title></head>
 <body>

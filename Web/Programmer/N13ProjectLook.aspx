@@ -1,4 +1,4 @@
-<%@ Page Language="C#" CodeFile="Programmer_N13ProjectLook.aspx.cs" Inherits="Programmer_N13ProjectLook" %>
+<%@ Page Language="C#" CodeFile="N13ProjectLook.aspx.cs" Inherits="Programmer_N13ProjectLook" %>
 <html>
 <head runat="server"><title>项目查询</title></head>
 <body>
