@@ -3,7 +3,6 @@ using System.Linq;
 using Wuqi.Webdiyer;
 using System.Data.SqlClient;
 using System.Data;
-using System.Data.SqlClient;
 namespace DataOper
 {
     /// <summary>
