@@ -27,8 +27,8 @@ public partial class N13PasswordUpdate : System.Web.UI.Page
         string newpassword2 = txtTowNewPassword.Text.Trim();
         string newUserName = txtNewUserName.Text.Trim();
 
-        object flag = DataOper.Admin.AdminLogin(oldUserName, Oper.MD5(oldpassword));
-        if (flag == null)
+        object adminName = DataOper.Admin.AdminLogin(oldUserName, Oper.MD5(oldpassword));
+        if (adminName == null)
         {
             Oper.MessagePop(this.Page, "管理员用户名或密码错误！");
             return;
@@ -37,7 +37,7 @@ public partial class N13PasswordUpdate : System.Web.UI.Page
         {
             if (newpassowrd == newpassword2)
             {
-                bool exectue = DataOper.Admin.Update(newUserName, Oper.MD5(newpassowrd), flag.ToString());
+                bool exectue = DataOper.Admin.Update(newUserName, Oper.MD5(newpassowrd), adminName.ToString());
                 if (exectue)
                 {
                     Oper.MessagePop(this.Page, " 已修改管理员用户名和密码");

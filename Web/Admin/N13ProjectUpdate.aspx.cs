@@ -179,14 +179,14 @@ public partial class Admin_N13ProjectUpdate : System.Web.UI.Page
     protected void btnInsertCustomer_Click(object sender, EventArgs e)
     {
 
-        string QQ = txtInsertXQZ.Text.Trim();
+        string name = txtInsertXQZ.Text.Trim();
         string pcity = txtInsertPCity.Text.Trim();
         string phone = txtInsertPhone.Text.Trim();
         string qq = txtInsertQQ.Text.Trim();
-        int flag = DataOper.Customer.InsertReturnID(QQ, pcity, phone, qq);
-        if (flag != -1)
+        int cID = DataOper.Customer.InsertReturnID(name, pcity, phone, qq);
+        if (cID != -1)
         {
-            hfCustomerID.Value = flag.ToString();
+            hfCustomerID.Value = cID.ToString();
         }
         else
         {
@@ -212,10 +212,10 @@ public partial class Admin_N13ProjectUpdate : System.Web.UI.Page
 
         string departId = ddlDepartment.SelectedValue;
 
-        int flag = DataOper.Programmer.InsertReturnID(PGName, PGAddress, PGPhone, departId);
-        if (flag != -1)
+        int proID = DataOper.Programmer.InsertReturnID(PGName, PGAddress, PGPhone, departId);
+        if (proID != -1)
         {
-            hfProgrammerID.Value = flag.ToString();
+            hfProgrammerID.Value = proID.ToString();
         }
         else
         {

@@ -29,8 +29,8 @@ public partial class N13CurrentProject : System.Web.UI.Page
     }
     protected void btnComplete_OnClick(object sender, EventArgs e)
     {
-        Button LinkButton = (Button)sender;
-        string functionID = LinkButton.CommandArgument.ToString();
+        Button button = (Button)sender;
+        string functionID = button.CommandArgument;
         bool success = DataOper.Function.CompelteFunction(functionID, DataOper.FunctionType.complete);
         if (!success)
         {
@@ -55,13 +55,13 @@ public partial class N13CurrentProject : System.Web.UI.Page
          if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
          {
              DataRowView drv = (DataRowView)e.Item.DataItem;
-             string str = drv["state"].ToString().Trim();
-             if (str == DataOper.FunctionType.complete)
+             string state = drv["state"].ToString().Trim();
+             if (state == DataOper.FunctionType.complete)
              {
                  Label labComplete = (Label)e.Item.FindControl("labComplete");
                  labComplete.Visible = true;
              }
-             else if (str == DataOper.FunctionType.New)
+             else if (state == DataOper.FunctionType.New)
              {
                  Button btnComplete = (Button)e.Item.FindControl("btnComplete");
                  btnComplete.Visible = true;

@@ -49,8 +49,8 @@ public partial class Programmer_N13ProjectLook : System.Web.UI.Page
          if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
          {
              DataRowView drv = (DataRowView)e.Item.DataItem;
-             string str = drv["state"].ToString().Trim();
-             if (str == DataOper.FunctionType.complete)
+             string state = drv["state"].ToString().Trim();
+             if (state == DataOper.FunctionType.complete)
              {
                  Label labComplete = (Label)e.Item.FindControl("labComplete");
                  labComplete.Visible = true;
