@@ -46,8 +46,7 @@ namespace DataOper
         /// <returns>bool</returns>
         public static bool Update(string newUserName, string newPassword, string oldUsername)
         {
-            bool b = DBFun.ExecuteUpdate(string.Format(UpdateSql, SqlEscape.Text(newUserName), SqlEscape.Text(newPassword), SqlEscape.Text(oldUsername)));
-            return b;
+            return DBFun.ExecuteUpdate(string.Format(UpdateSql, SqlEscape.Text(newUserName), SqlEscape.Text(newPassword), SqlEscape.Text(oldUsername)));
         }
     }
 }

@@ -148,8 +148,7 @@ namespace DataOper
         /// <returns>返回一行项目信息</returns>
         public static DataRow SelectIdInfo(string id)
         {
-            DataRow dr = DBFun.GetDataRow(string.Format(SelectIdInfoSql, id));
-            return dr;
+            return DBFun.GetDataRow(string.Format(SelectIdInfoSql, id));
         }
 
         /// <summary>
@@ -170,8 +169,7 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable getProgrammerLookInfo(string pgid)
         {
-            DataTable dt1 = DBFun.dataTable(string.Format(ProgrammerLookSql, pgid));
-            return dt1;
+            return DBFun.dataTable(string.Format(ProgrammerLookSql, pgid));
         }
 
 
@@ -182,15 +180,13 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable getProjectNameOFInfo(string projectName)
         {
-            DataTable dt = DBFun.dataTable(SelectProjectNameSql, DBFun.Parameters(SelectProjectNameSql, projectName));
-            return dt;
+            return DBFun.dataTable(SelectProjectNameSql, DBFun.Parameters(SelectProjectNameSql, projectName));
         }
 
 
         public static DataTable getUserProjectInfo(string userid)
         {
-            DataTable dt = DBFun.dataTable(string.Format(UserProjectSql, userid));
-            return dt;
+            return DBFun.dataTable(string.Format(UserProjectSql, userid));
         }
 
 
@@ -207,8 +203,7 @@ namespace DataOper
         {
 
 
-            DataTable dt = DBFun.PageIndex(string.Format(SelectProjectDetailsInfoSql, where, orderColumn, orderClass), pager);//排序條件
-            return dt;
+            return DBFun.PageIndex(string.Format(SelectProjectDetailsInfoSql, where, orderColumn, orderClass), pager);//排序條件
         }
 
         /// <summary>
@@ -234,8 +229,7 @@ namespace DataOper
         /// <returns></returns>
         public static bool Update(string startDate, string endDate, string lanauge, string server, string url, string isXF, string Pname, string CustomerID, string amount, string FQAmount, string custmerHK, string programmerID, string pid)
         {
-            string sql = UpdateSql;
-            return DBFun.ExecuteUpdate(sql, DBFun.Parameters(sql, startDate, endDate, lanauge, server, url, isXF, Pname, CustomerID, amount, FQAmount, custmerHK, programmerID, pid));
+            return DBFun.ExecuteUpdate(UpdateSql, DBFun.Parameters(UpdateSql, startDate, endDate, lanauge, server, url, isXF, Pname, CustomerID, amount, FQAmount, custmerHK, programmerID, pid));
         }
 
 
@@ -291,8 +285,7 @@ namespace DataOper
         /// <returns>名称</returns>
         public static DataTable AutoProjectName(string prefixText, int count)
         {
-            DataTable dt = DBFun.dataTable(string.Format(AutoProjectNameSql, count), DBFun.Parameters(AutoProjectNameSql, prefixText + "%"));
-            return dt;
+            return DBFun.dataTable(string.Format(AutoProjectNameSql, count), DBFun.Parameters(AutoProjectNameSql, prefixText + "%"));
         }
     }
 
@@ -369,8 +362,7 @@ namespace DataOper
         /// <returns></returns>
         public static int InsertReturnID(string UserName, string PCity, string Phone, string QQ)
         {
-            string sql = InsertReturnIDSql;
-            object obj = DBFun.ExecuteScalar(sql, DBFun.Parameters(sql, UserName, PCity, Phone, QQ));
+            object obj = DBFun.ExecuteScalar(InsertReturnIDSql, DBFun.Parameters(InsertReturnIDSql, UserName, PCity, Phone, QQ));
             int identity = -1;
             if (!Convert.IsDBNull(obj))
             {
@@ -389,8 +381,7 @@ namespace DataOper
         /// <returns></returns>
         public static bool Insert(string UserName, string PCity, string Phone, string QQ)
         {
-            string sql = InsertSql;
-            return DBFun.ExecuteUpdate(sql, DBFun.Parameters(sql, UserName, PCity, Phone, QQ));
+            return DBFun.ExecuteUpdate(InsertSql, DBFun.Parameters(InsertSql, UserName, PCity, Phone, QQ));
 
 
         }
@@ -401,8 +392,7 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable FillSelectView()
         {
-            DataTable dt = DBFun.dataTable(FillSelectSql);
-            return dt;                      
+            return DBFun.dataTable(FillSelectSql);
         }
 
 
@@ -412,8 +402,7 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable FillSelectView(Wuqi.Webdiyer.AspNetPager pager)
         {
-            DataTable dt = DBFun.PageIndex(FillSelectSql, pager);
-            return dt;
+            return DBFun.PageIndex(FillSelectSql, pager);
         }
 
 
@@ -425,8 +414,7 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable AutoUserName(string prefixText, int count)
         {
-            DataTable dt = DBFun.dataTable(string.Format(AutoUserNameSql, count), DBFun.Parameters(AutoUserNameSql, prefixText + "%"));
-            return dt;
+            return DBFun.dataTable(string.Format(AutoUserNameSql, count), DBFun.Parameters(AutoUserNameSql, prefixText + "%"));
         }
 
         /// <summary>
@@ -436,8 +424,7 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable NameSelectQuery(string username)
         {            
-            DataTable dt = DBFun.dataTable(NameSelectQuerySql, DBFun.Parameters(NameSelectQuerySql, username));
-            return dt;
+            return DBFun.dataTable(NameSelectQuerySql, DBFun.Parameters(NameSelectQuerySql, username));
         }
 
 
@@ -476,8 +463,7 @@ namespace DataOper
         /// <returns></returns>
         public static bool Update(string pcity, string phone, string qq, string name, string customerID)
         {
-            string sql = UpdateSql;
-            return DBFun.ExecuteUpdate(sql, DBFun.Parameters(sql, name, pcity, phone, qq, customerID));
+            return DBFun.ExecuteUpdate(UpdateSql, DBFun.Parameters(UpdateSql, name, pcity, phone, qq, customerID));
         }
 
 
@@ -590,15 +576,13 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable SelectFunction(string pid)
         {
-            DataTable dt = DBFun.dataTable(string.Format(SelectFunctionSql, pid));
-            return dt;
+            return DBFun.dataTable(string.Format(SelectFunctionSql, pid));
         }
 
 
         public static DataTable GetProgrammerLookInfo(string pid)
         {
-            DataTable dt = DBFun.dataTable(string.Format(getProgrammerLookSql, pid));
-            return dt;
+            return DBFun.dataTable(string.Format(getProgrammerLookSql, pid));
         }
 
 
@@ -648,8 +632,7 @@ namespace DataOper
         /// <returns></returns>     
         public static DataTable SelectNotComplateFunction(string state)
         {
-            DataTable dt = DBFun.dataTable(string.Format(SelectNotComplateFunctionSql, state));
-            return dt;
+            return DBFun.dataTable(string.Format(SelectNotComplateFunctionSql, state));
         }
 
         /// <summary>
@@ -725,8 +708,7 @@ namespace DataOper
         /// <returns></returns>
         public static bool Insert(string Address, string Email, string Web, string Phone, string Fax, string LinkMan, string QQ, string CompanyIntro)
         {
-            string sql = InsertSql;
-            return DBFun.ExecuteUpdate(sql, DBFun.Parameters(sql, Address, Email, Web, Phone, Fax, LinkMan, QQ, CompanyIntro));
+            return DBFun.ExecuteUpdate(InsertSql, DBFun.Parameters(InsertSql, Address, Email, Web, Phone, Fax, LinkMan, QQ, CompanyIntro));
         }
 
 
@@ -744,8 +726,7 @@ namespace DataOper
         /// <returns></returns>
         public static bool Update(string Address, string Email, string Web, string Phone, string Fax, string LinkMan, string QQ, string CompanyIntro, string LUserID)
         {
-            string sql = UpdateSql;
-            return DBFun.ExecuteUpdate(sql, DBFun.Parameters(sql, Address, Email, Web, Phone, Fax, LinkMan, QQ, CompanyIntro, LUserID));
+            return DBFun.ExecuteUpdate(UpdateSql, DBFun.Parameters(UpdateSql, Address, Email, Web, Phone, Fax, LinkMan, QQ, CompanyIntro, LUserID));
         }
 
         /// <summary>
@@ -776,8 +757,7 @@ namespace DataOper
         /// <returns>联系人</returns>
         public static DataTable AutoCompleteLinkMan(string prixtext, int count)
         {
-            DataTable dt = DBFun.dataTable(string.Format(AutoCompleteLinkManSql, count), DBFun.Parameters(AutoCompleteLinkManSql, prixtext + "%"));
-            return dt;
+            return DBFun.dataTable(string.Format(AutoCompleteLinkManSql, count), DBFun.Parameters(AutoCompleteLinkManSql, prixtext + "%"));
         }
 
 
@@ -792,8 +772,7 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable Select(AspNetPager pager, string where, string orderColumn, string OrderClass)
         {
-            DataTable dt = DBFun.PageIndex(string.Format(SelectSql, where, orderColumn, OrderClass), pager);
-            return dt;
+            return DBFun.PageIndex(string.Format(SelectSql, where, orderColumn, OrderClass), pager);
         }
 
         /// <summary>

@@ -45,8 +45,7 @@ namespace DataOper
         /// <returns>DataTable</returns>
         public static DataTable Select(Wuqi.Webdiyer.AspNetPager pager)
         {
-            DataTable dt = DBFun.PageIndex(SelectDepartmentSql, pager);
-            return dt;
+            return DBFun.PageIndex(SelectDepartmentSql, pager);
         }
 
         /// <summary>
@@ -56,8 +55,7 @@ namespace DataOper
         /// <returns>bool</returns>
         public static bool Delete(string DID)
         {
-            bool b = DBFun.ExecuteUpdate(string.Format(DeleteSql,SqlEscape.Text(DID)));
-            return b;
+            return DBFun.ExecuteUpdate(string.Format(DeleteSql,SqlEscape.Text(DID)));
         }
 
         /// <summary>
@@ -68,8 +66,7 @@ namespace DataOper
         /// <returns>bool</returns>
         public static bool Update(string departmentName, string DID)
         {
-            bool b = DBFun.ExecuteUpdate(string.Format(UpdateSql,SqlEscape.Text(departmentName), SqlEscape.Text(DID)));
-            return b;
+            return DBFun.ExecuteUpdate(string.Format(UpdateSql,SqlEscape.Text(departmentName), SqlEscape.Text(DID)));
         }
 
         /// <summary>
@@ -88,8 +85,7 @@ namespace DataOper
         /// <returns></returns>
         public static bool Insert(string Department)
         {
-            bool b = DBFun.ExecuteUpdate(string.Format(InsertSql, SqlEscape.Text(Department)));
-            return b;
+            return DBFun.ExecuteUpdate(string.Format(InsertSql, SqlEscape.Text(Department)));
         }
     }
 }

@@ -45,8 +45,7 @@ namespace DataOper
         /// <returns>bool</returns>
         public static bool InsertPassword(string PGID)
         {
-            bool b = DataOper.DBFun.ExecuteUpdate(string.Format(InsertLogin,SqlEscape.Text(PGID),FormsAuthentication.HashPasswordForStoringInConfigFile(PGID, "MD5")));
-            return b;
+            return DataOper.DBFun.ExecuteUpdate(string.Format(InsertLogin,SqlEscape.Text(PGID),FormsAuthentication.HashPasswordForStoringInConfigFile(PGID, "MD5")));
         }
 
         /// <summary>
@@ -58,8 +57,7 @@ namespace DataOper
         /// <returns>bool</returns>
         public static bool UpdateUserPass(string newUsername,string Password,string uid)
         {
-            bool b = DBFun.ExecuteUpdate(string.Format(UpdateLogin,SqlEscape.Text(newUsername),SqlEscape.Text(Password), SqlEscape.Text(uid)));
-            return b;
+            return DBFun.ExecuteUpdate(string.Format(UpdateLogin,SqlEscape.Text(newUsername),SqlEscape.Text(Password), SqlEscape.Text(uid)));
         }
     }
 }

@@ -42,8 +42,7 @@ namespace DataOper
         /// <param name="PGDepartmentID"></param>
         public static int InsertReturnID(string PGName, string PGAddress, string PGPhone, string PGDepartmentID)
         {
-            string sql = InsertReturnIDSql;
-            object obj = DBFun.ExecuteScalar(string.Format(sql, SqlEscape.Text(PGName), SqlEscape.Text(PGAddress), SqlEscape.Text(PGPhone), SqlEscape.Text(PGDepartmentID)));
+            object obj = DBFun.ExecuteScalar(string.Format(InsertReturnIDSql, SqlEscape.Text(PGName), SqlEscape.Text(PGAddress), SqlEscape.Text(PGPhone), SqlEscape.Text(PGDepartmentID)));
             int i = -1;
             if (!Convert.IsDBNull(obj) && obj != null)
             {
@@ -51,7 +50,7 @@ namespace DataOper
             }
             if (i != -1)
             {
-                bool b = PUser.InsertPassword(i.ToString());
+                PUser.InsertPassword(i.ToString());
             }
             return i;
         }
@@ -80,8 +79,7 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable SelectFill()
         {
-            DataTable dt = DBFun.dataTable(SelectFillSql);
-            return dt;
+            return DBFun.dataTable(SelectFillSql);
         }
 
         /// <summary>
@@ -92,8 +90,7 @@ namespace DataOper
         /// <returns>DataTable</returns>
         public static DataTable Select(Wuqi.Webdiyer.AspNetPager pager, string where)
         {
-            DataTable dt = DBFun.PageIndex(string.Format(SelectSql, where), pager);
-            return dt;
+            return DBFun.PageIndex(string.Format(SelectSql, where), pager);
         }
 
         /// <summary>
@@ -102,8 +99,7 @@ namespace DataOper
         /// <returns></returns>
         public static int SelectCount(string where)
         {
-            int i = Convert.ToInt32(DBFun.ExecuteScalar(string.Format(SelectCountSql,where)));
-            return i;
+            return Convert.ToInt32(DBFun.ExecuteScalar(string.Format(SelectCountSql,where)));
         }
 
         /// <summary>
@@ -111,8 +107,7 @@ namespace DataOper
         /// </summary>
         public static DataTable AutoProgrammerName(string prefixText, int count)
         {
-            DataTable dt = DBFun.dataTable(string.Format(AutoProgrammerNameSql, count, SqlEscape.Text(prefixText)));
-            return dt;
+            return DBFun.dataTable(string.Format(AutoProgrammerNameSql, count, SqlEscape.Text(prefixText)));
         }
 
         /// <summary>
@@ -122,8 +117,7 @@ namespace DataOper
         /// <returns></returns>
         public static DataTable NameSelectQuery(string programmer)
         {
-            DataTable dt = DBFun.dataTable(string.Format(NameSelectQuerySql, SqlEscape.Text(programmer)));
-            return dt;
+            return DBFun.dataTable(string.Format(NameSelectQuerySql, SqlEscape.Text(programmer)));
         }
 
         /// <summary>
@@ -133,8 +127,7 @@ namespace DataOper
         /// <returns></returns>
         public static bool DeleteAll(string pgids)
         {
-            bool b = DBFun.ExecuteUpdate(string.Format(DeleteAllSql, IdList(pgids)));
-            return b;
+            return DBFun.ExecuteUpdate(string.Format(DeleteAllSql, IdList(pgids)));
         }
 
         /// <summary>
@@ -165,9 +158,7 @@ namespace DataOper
         /// <returns>bool</returns>
         public static bool Update(string department, string address, string PGName, string phone, string pgid)
         {
-            string sql = UpdateSql;
-            bool b = DBFun.ExecuteUpdate(string.Format(sql,SqlEscape.Text(department),SqlEscape.Text(PGName),SqlEscape.Text(address),SqlEscape.Text(phone),SqlEscape.Text(pgid)));
-            return b;
+            return DBFun.ExecuteUpdate(string.Format(UpdateSql,SqlEscape.Text(department),SqlEscape.Text(PGName),SqlEscape.Text(address),SqlEscape.Text(phone),SqlEscape.Text(pgid)));
         }
 
         /// <summary>
@@ -177,8 +168,7 @@ namespace DataOper
         /// <returns>DataSet</returns>
         public static DataSet ExcalOut(string pgids)
         {
-            DataSet ds = DBFun.dataSet(string.Format(ExcalOutSql,IdList(pgids)));
-            return ds;
+            return DBFun.dataSet(string.Format(ExcalOutSql,IdList(pgids)));
         }
     }
 }
