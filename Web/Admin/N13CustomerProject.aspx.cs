@@ -23,7 +23,7 @@ public partial class Admin_N13CustomerProject : System.Web.UI.Page
             {
                 Server.Transfer("N13ProjectManager.aspx");
             }
-            FillProject(DataOper.Project.getUserProjectInfo(Request["id"].ToString()));
+            FillProject(DataOper.Project.getUserProjectInfo(Request["id"]));
         }
     }
 

@@ -15,7 +15,7 @@ public partial class Admin_N13Eorr : System.Web.UI.Page
         {
             if (Request["Message"] != null)
             {
-                labMessage.Text = Server.HtmlEncode(Request["Message"].ToString());
+                labMessage.Text = Server.HtmlEncode(Request["Message"]);
             }
             else
             {

@@ -17,7 +17,7 @@ public partial class Admin_N13FunctionUpdate : System.Web.UI.Page
             {
                 Server.Transfer("N13NewProject.aspx");
             }
-            string  str = DataOper.Function.SelectFunctionContent(Request["id"].ToString());
+            string  str = DataOper.Function.SelectFunctionContent(Request["id"]);
             if (str == null)
             {
                 Server.Transfer("N13NewProject.aspx");

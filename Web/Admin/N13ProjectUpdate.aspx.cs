@@ -41,7 +41,7 @@ public partial class Admin_N13ProjectUpdate : System.Web.UI.Page
     /// </summary>
     private void FillValue()
     {
-        string pid = Request["id"].ToString();
+        string pid = Request["id"];
         DataRow dr = DataOper.Project.SelectIdInfo(pid);
         hfCustomerID.Value = dr["UserID"].ToString();
         hfProgrammerID.Value = dr["PGID"].ToString();
@@ -61,7 +61,7 @@ public partial class Admin_N13ProjectUpdate : System.Web.UI.Page
         lsPFQAmount.Add(txtNewFQ5);
         for (int i = 0; i < sArray.Length; i++)
         {
-            lsPFQAmount[i].Text = sArray[i].ToString();
+            lsPFQAmount[i].Text = sArray[i];
         }
         txtKHCustmer.Text = dr["PCustomerHK"].ToString();
         ddlLanauger.Text = dr["PLanguage"].ToString();
